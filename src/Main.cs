@@ -12,11 +12,11 @@ public class Main : Script
         KeyDown += NoMoreMissingBlipsScript;
     }
 
-    public void NoMoreMissingBlipsScript(object sender, KeyEventArgs f)
+    public void NoMoreMissingBlipsScript(object sender, KeyEventArgs e)
     {
         bool Loading = Game.IsLoading;    
         
-        if (f.KeyCode == Keys.L)
+        if (e.KeyCode == Keys.L)
         {
             button = true;
         }
