@@ -14,16 +14,14 @@ public class Main : Script
 
     public void NoMoreMissingBlipsScript(object sender, KeyEventArgs e)
     {
-        bool Loading = Game.IsLoading;    
-        
         if (e.KeyCode == Keys.L)
         {
             button = true;
         }
 
-        // Parsed as (first && !Loading) || button, so L forces a reload even while loading, and
+        // Parsed as (first && !Game.IsLoading) || button, so L forces a reload even while loading, and
         // the one-off run waits for the first key press after loading ends.
-        if (first && !Loading || button)
+        if (first && !Game.IsLoading || button)
         {
             Wait(1500);
             // Every copy is terminated before the restart so each script ends up with only one
